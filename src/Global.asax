@@ -1,0 +1,1 @@
+<%@ Application Inherits="CustomHtmlHelpers.MvcApplication" Language="C#" %>
